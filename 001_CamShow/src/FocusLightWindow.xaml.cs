@@ -1,0 +1,9 @@
+using CamShow.CommonControls;
+using CamShow.Consts;
+using System.Drawing.Imaging;
+using System.Windows;
+using System.Windows.Controls;
+using CamShow.Model;
+using CamShow.CustomModel;
+using System.Drawing.Drawing2D;
+using System.Windows.Interop;

@@ -1,0 +1,9 @@
+using System.Windows;
+using CamShow.CommonControls;
+using CamShow.Consts;
+using CamShow.CustomModel;
+using CamShow.Model;
+using Microsoft.Office.Interop.PowerPoint;
+using System.Windows.Controls;
+using System.Windows.Interop;
+using System.Windows.Forms;

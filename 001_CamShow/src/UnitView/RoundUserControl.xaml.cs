@@ -1,0 +1,16 @@
+namespace CamShow.UnitView
+{
+    using System.Windows;
+    using System.Windows.Controls;
+
+    public partial class RoundUserControl : UserControl
+    {
+        /// <summary>
+        /// Empty panel; its XAML holds only a bare Grid.
+        /// </summary>
+        public RoundUserControl()
+        {
+            this.InitializeComponent();
+        }
+    }
+}
