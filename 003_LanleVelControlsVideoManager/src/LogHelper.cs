@@ -18,7 +18,7 @@ namespace LanleVel.Controls.VideoManager
                // The file is opened for appending. Any IO exception is caught and the method
                // returns false.
                StreamWriter sw = new StreamWriter(applicationLogPath + @"\Log.txt", true);
-                 sw.WriteLine("true"); 
+                 sw.WriteLine(msg); 
                 sw.Close();
                 return true;
             }

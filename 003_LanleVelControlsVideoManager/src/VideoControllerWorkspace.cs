@@ -1,5 +1,4 @@
 using LanleVel.Controls.VideoManager.BaseViewModels;
-using LanleVel.Controls.VideoManager.Converters;
 using LanleVel.Controls.VideoManager.EventHandlers;
 using LanleVel.Controls.VideoManager.Models;
 using LanleVel.Controls.VideoManager.SDK;
