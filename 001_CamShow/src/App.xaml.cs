@@ -5,7 +5,6 @@ using System.Windows;
 using System.Security.Cryptography;
 using System.IO.Ports;
 using System.Threading;
-using CamShow.CommunicationM;
 using CamShow.Consts;
 using LastSettingMananger;
 using CamShow_Language;

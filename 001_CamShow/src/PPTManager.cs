@@ -7,9 +7,6 @@ using CamShow.CustomButtons;
 using CamShow;
 using CamShow.Consts;
 using System.Threading;
-using CamShow.CommunicationM;
-using CamShow.UserControlAction;
-using CamShow.UIRestructure;
 
 using System.Diagnostics;
 

@@ -12,8 +12,6 @@ using System.IO;
 using System.Threading;
 using System.Diagnostics;
 using System.Windows.Media.Effects;
-using LanleVel.Controls.Design;
-using LanleVel.Controls.PictureCompare;
 using LanleVel.Controls.WPF;
 using LanleVel.Controls;
 using System.Diagnostics.Eventing.Reader;

@@ -5,7 +5,6 @@ using System.Windows.Media.Animation;
 using System.Timers;
 using System.Windows.Input;
 using System.Windows.Controls.Primitives;
-using CamShow.CommonClasses;
 using System.Windows.Forms;
 using System.ComponentModel;
 

@@ -1,5 +1,4 @@
 using CamShow.Commands;
-using CamShow.FrameWorks;
 using CamShow.UnitView;
 using CamShow.UnitView.BrushEraseView;
 using CamShow.UnitView.BrushTypeView;

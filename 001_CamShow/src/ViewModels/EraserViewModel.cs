@@ -1,4 +1,3 @@
-using CamShow.BLL;
 
 namespace CamShow.ViewModels
 {

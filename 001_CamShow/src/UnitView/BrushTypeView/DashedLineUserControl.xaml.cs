@@ -1,5 +1,3 @@
-using CamShow.UnitBasicClass.BrushPara;
-using LanleVel.Controls.Primitives;
 using System;
 using System.Windows;
 using System.Windows.Controls;
