@@ -1,9 +1,14 @@
+using System;
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Ink;
 using System.Windows.Input;
+using System.Windows.Media;
 using CamShow.ViewModels;
 using LanleVel.Controls.VideoManager;
+using LanleVel.Controls.WPF.Models;
 
 namespace CamShow
 {
@@ -115,14 +120,103 @@ namespace CamShow
         }
         #endregion
 
+        #region 画笔
+        /// <summary>
+        /// 按画笔的笔刷模式把刚画的笔画换成直线、箭头或形状；虚线为DrawDotLine
+        /// </summary>
+        private void IC_Board_StrokeCollected(object sender, InkCanvasStrokeCollectedEventArgs e)
+        {
+            CustomBrush brush = GlobalHelper.MainViewModel.Brush;
+            StylusPointCollection points = e.Stroke.StylusPoints;
+            Point first = points[0].ToPoint();
+            Point last = points[points.Count - 1].ToPoint();
+            Rect bounds = new Rect(first, last);
+            foreach (StylusPoint point in points)
+            {
+                bounds.Union(point.ToPoint());
+            }
+            Point center = new Point(bounds.Left + bounds.Width / 2, bounds.Top + bounds.Height / 2);
+            List<Point> shape;
+            switch (brush.ShapeType)
+            {
+                case ShapeType.SingleStriker:
+                    shape = new List<Point> { first, last };
+                    break;
+                case ShapeType.Arrows:
+                    shape = ArrowPoints(first, last, 15 + 2 * e.Stroke.DrawingAttributes.Width);
+                    break;
+                case ShapeType.Rectangle:
+                    shape = new List<Point> { bounds.TopLeft, bounds.TopRight, bounds.BottomRight, bounds.BottomLeft, bounds.TopLeft };
+                    break;
+                case ShapeType.Triangle:
+                    Point apex = new Point(center.X, bounds.Top);
+                    shape = new List<Point> { apex, bounds.BottomRight, bounds.BottomLeft, apex };
+                    break;
+                case ShapeType.Elliplse:
+                    shape = EllipsePoints(center, bounds.Width / 2, bounds.Height / 2);
+                    break;
+                case ShapeType.Round:
+                    double radius = Math.Min(bounds.Width, bounds.Height) / 2;
+                    shape = EllipsePoints(center, radius, radius);
+                    break;
+                default:
+                    return;
+            }
+            StylusPointCollection shapePoints = new StylusPointCollection(shape);
+            Stroke stroke = brush.ShapeType == ShapeType.SingleStriker && brush.LineType == LineType.Dashed
+                ? new DrawDotLine(shapePoints) : new Stroke(shapePoints);
+            stroke.DrawingAttributes = e.Stroke.DrawingAttributes;
+            IC_Board.InkMarks.Replace(e.Stroke, new StrokeCollection { stroke });
+        }
+
+        /// <summary>
+        /// 箭头：线及终点两侧各30度的箭头
+        /// </summary>
+        private static List<Point> ArrowPoints(Point first, Point last, double headLength)
+        {
+            Vector back = first - last;
+            if (back.Length > 0)
+            {
+                back.Normalize();
+            }
+            back *= headLength;
+            Matrix turn = Matrix.Identity;
+            turn.Rotate(30);
+            Vector left = turn.Transform(back);
+            turn.Rotate(-60);
+            Vector right = turn.Transform(back);
+            return new List<Point> { first, last, last + left, last, last + right };
+        }
+
+        private static List<Point> EllipsePoints(Point center, double radiusX, double radiusY)
+        {
+            List<Point> points = new List<Point>();
+            for (int i = 0; i <= 72; i++)
+            {
+                double angle = i * Math.PI / 36;
+                points.Add(new Point(center.X + radiusX * Math.Cos(angle), center.Y + radiusY * Math.Sin(angle)));
+            }
+            return points;
+        }
+        #endregion
+
+        /// <summary>
+        /// The curtain's side is sized from the curtain's own size, so it is set again once that
+        /// size is known.
+        /// </summary>
+        private void Curtain_SizeChanged(object sender, SizeChangedEventArgs e)
+        {
+            Curtain.CurtainMode = Curtain.CurtainMode;
+        }
+
         /// <summary>
         /// 指针：关闭遮罩，鼠标交还画板和画面
         /// </summary>
         private void ArrowButton_Checked(object sender, RoutedEventArgs e)
         {
-            LimeLightMask.Visibility = Visibility.Collapsed;
-            MagnifyMask.Visibility = Visibility.Collapsed;
-            Curtain.Visibility = Visibility.Collapsed;
+            LimeLightMask.Visibility = Visibility.Hidden;
+            MagnifyMask.Visibility = Visibility.Hidden;
+            Curtain.Visibility = Visibility.Hidden;
             IC_Board.IsHitTestVisible = true;
             GlobalHelper._mpv.PC.IsHitTestVisible = true;
         }

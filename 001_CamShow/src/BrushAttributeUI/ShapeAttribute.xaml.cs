@@ -16,7 +16,7 @@ namespace CamShow.BrushAttributeUI
             // leaves EditManager1 at its XAML size.
             if (UI_Const.UIType == 0)
             {
-                Updata(UI_Const.BIGBRUSHWIDTH, UI_Const.BIGBRUSHWIDTH);
+                Updata(UI_Const.BIGBRUSHWIDTH, UI_Const.BIGBRUSHHEIGHT);
             }
             if (UI_Const.UIType == 1)
             {
@@ -51,7 +51,7 @@ namespace CamShow.BrushAttributeUI
         {
             if (UI_Const.UIType == 0)
             {
-                Updata(UI_Const.BIGBRUSHWIDTH, UI_Const.BIGBRUSHWIDTH);
+                Updata(UI_Const.BIGBRUSHWIDTH, UI_Const.BIGBRUSHHEIGHT);
             }
             if (UI_Const.UIType == 1)
             {

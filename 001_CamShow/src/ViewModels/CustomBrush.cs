@@ -12,7 +12,7 @@ namespace CamShow.ViewModels
 {
 	/// <summary>
 	/// Pen settings plus the flags bound to the option buttons. The setters for BrushType,
-	/// ShapeType and Size also update the matching flags and preview controls, so the order of
+	/// ShapeType, Size and Color also update the matching flags and preview controls, so the order of
 	/// assignments matters.
 	/// </summary>
 	public class CustomBrush : SelectedModel, ICloneable
@@ -218,6 +218,7 @@ namespace CamShow.ViewModels
 			set
 			{
 				color = value;
+				SwitchColor(value);
 				RaisePropertyChanged("Color");
 			}
 		}
