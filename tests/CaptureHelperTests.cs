@@ -49,12 +49,14 @@ namespace CamShow.Tests
         [Fact]
         public void RefusedLicenceLeavesTheCameraUnauthorized()
         {
-            DeviceModel main = CaptureHelper.GetDeviceCollection().Single(d => d.DeviceType == DeviceType.Main);
+            var devices = CaptureHelper.GetDeviceCollection();
 
-            CaptureHelper.SetCurrentDevice(main);
+            CaptureHelper.SetCurrentDevice(devices.Single(d => d.DeviceType == DeviceType.Main));
+            CaptureHelper.SetCurrentDeputyDevice(devices.Single(d => d.DeviceType == DeviceType.Deputy));
 
             Assert.False(CaptureHelper.IsCameraLicense);
             Assert.Equal(ErrorCode.SDK_Result_LackAuthorized, CaptureHelper.Maincode);
+            Assert.Equal(ErrorCode.SDK_Result_LackAuthorized, CaptureHelper.DeputyCode);
         }
     }
 }
