@@ -56,22 +56,39 @@ namespace CamShow
             GlobalHelper.VideoControl.InitializeDeviceCollection();
         }
 
+        /// <summary>
+        /// 加载提示等窗口还开着时，关闭主窗口也结束程序
+        /// </summary>
         private void Window_Closed(object sender, System.EventArgs e)
         {
             GlobalHelper.VideoControl.Dispose();
+            Application.Current.Shutdown();
         }
         #endregion
 
         #region 模式切换
         /// <summary>
-        /// 显示所选模式的视图和工具栏
+        /// 各模式自己的墨迹
+        /// </summary>
+        private readonly Dictionary<RadioButton, StrokeCollection> modeInks = new Dictionary<RadioButton, StrokeCollection>();
+        private RadioButton currentMode;
+
+        /// <summary>
+        /// 显示所选模式的视图和工具栏，换上它的墨迹；其余视图隐藏而不折叠，仍按窗口大小布局
         /// </summary>
         private void Mode_Checked(object sender, RoutedEventArgs e)
         {
-            ShowPlatform.Visibility = ShowPlatformBar.Visibility = btn_Platform.IsChecked == true ? Visibility.Visible : Visibility.Collapsed;
-            PPT.Visibility = PPTBar.Visibility = btn_PPT.IsChecked == true ? Visibility.Visible : Visibility.Collapsed;
-            WhiteBoard.Visibility = WhiteBoardBar.Visibility = btn_WhiteBoard.IsChecked == true ? Visibility.Visible : Visibility.Collapsed;
-            Contrast.Visibility = ContrastBar.Visibility = btn_Contrast.IsChecked == true ? Visibility.Visible : Visibility.Collapsed;
+            ShowPlatform.Visibility = ShowPlatformBar.Visibility = btn_Platform.IsChecked == true ? Visibility.Visible : Visibility.Hidden;
+            PPT.Visibility = PPTBar.Visibility = btn_PPT.IsChecked == true ? Visibility.Visible : Visibility.Hidden;
+            WhiteBoard.Visibility = WhiteBoardBar.Visibility = btn_WhiteBoard.IsChecked == true ? Visibility.Visible : Visibility.Hidden;
+            Contrast.Visibility = ContrastBar.Visibility = btn_Contrast.IsChecked == true ? Visibility.Visible : Visibility.Hidden;
+            if (currentMode != null)
+            {
+                modeInks[currentMode] = IC_Board.InkMarks;
+            }
+            currentMode = (RadioButton)sender;
+            StrokeCollection ink;
+            IC_Board.InkMarks = modeInks.TryGetValue(currentMode, out ink) ? ink : new StrokeCollection();
             ModeState_Changed(sender, e);
         }
 
@@ -97,6 +114,15 @@ namespace CamShow
             ModeState_Changed(sender, e);
             GlobalHelper._wDeskTop.Close();
             Show();
+            // 桌面上的颜色和橡皮改过同一支画笔
+            if (PenButton.IsChecked == true)
+            {
+                GlobalHelper.MainViewModel.UsePen();
+            }
+            if (EraserButton.IsChecked == true)
+            {
+                GlobalHelper.MainViewModel.UseEraser();
+            }
         }
 
         /// <summary>
@@ -109,7 +135,7 @@ namespace CamShow
         }
 
         /// <summary>
-        /// 画板在PPT之上，滚轮翻页交给PPT视图
+        /// 画板有鼠标时在PPT之上，滚轮翻页交给PPT视图
         /// </summary>
         private void IC_Board_MouseWheel(object sender, MouseWheelEventArgs e)
         {
@@ -209,16 +235,38 @@ namespace CamShow
             Curtain.CurtainMode = Curtain.CurtainMode;
         }
 
+        #region 指针、画笔、橡皮
         /// <summary>
-        /// 指针：关闭遮罩，鼠标交还画板和画面
+        /// 指针：画板让开，鼠标交给下面的视图
         /// </summary>
         private void ArrowButton_Checked(object sender, RoutedEventArgs e)
+        {
+            UseTool(false);
+        }
+
+        private void PenButton_Checked(object sender, RoutedEventArgs e)
+        {
+            GlobalHelper.MainViewModel.UsePen();
+            UseTool(true);
+        }
+
+        private void EraserButton_Checked(object sender, RoutedEventArgs e)
+        {
+            GlobalHelper.MainViewModel.UseEraser();
+            UseTool(true);
+        }
+
+        /// <summary>
+        /// 关闭遮罩，画面恢复接收鼠标；画板是否接收鼠标
+        /// </summary>
+        private void UseTool(bool board)
         {
             LimeLightMask.Visibility = Visibility.Hidden;
             MagnifyMask.Visibility = Visibility.Hidden;
             Curtain.Visibility = Visibility.Hidden;
-            IC_Board.IsHitTestVisible = true;
+            IC_Board.IsHitTestVisible = board;
             GlobalHelper._mpv.PC.IsHitTestVisible = true;
         }
+        #endregion
     }
 }

@@ -48,12 +48,6 @@ namespace LanleVel.Controls.Transforms
             set { SetValue(ScaleProperty, value); }
         }
 
-        protected override void OnVisualChildrenChanged(DependencyObject visualAdded, DependencyObject visualRemoved)
-        {
-            base.OnVisualChildrenChanged(visualAdded, visualRemoved);
-            Update();
-        }
-
         private static void OnTransformChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             ((TransformController)d).Update();
