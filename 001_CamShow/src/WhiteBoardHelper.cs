@@ -65,6 +65,7 @@ namespace CamShow
 
                 nowPagePath = pagePath[i];
                 nowPicturePath = picturePath[i];
+                id = i + 1;
                 // For index 2 of 5 boards, this shows "3/5".
                 GlobalHelper.WhiteBoardControl.lbl_nowPage.Content = (i + 1) + "/" + GlobalHelper.WhiteBoardControl.WhiteBoards.Count;
             }
@@ -444,6 +445,7 @@ namespace CamShow
                         inlay.ShowDialog();
                         return false;
                     }
+                    GlobalHelper.WhiteBoardControl.WhiteBoards.RemoveAt(0);
                 }
                 else if (id == pagePath.Count && id != 0 && pagePath.Count != 0)
                 {

@@ -35,7 +35,7 @@ namespace CamShow
         private DevNames selewhiteBoards;
         /// <summary>
         /// The popup list binds here. Every selection change, including one made from code, saves
-        /// an unsaved new page and opens the chosen one.
+        /// an unsaved new page or a changed saved one and opens the chosen one.
         /// </summary>
         public DevNames SelewhiteBoards
         {
@@ -120,7 +120,8 @@ namespace CamShow
             string pathPic = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\CamShow\picture\";
             // An id one past the saved count means the current page is new and unsaved. It is
             // written as pageID.isf and pageID.jpg before switching, and pageID then advances so
-            // the next new page does not reuse these names.
+            // the next new page does not reuse these names. A saved page is written back when its
+            // stroke count changed, as the page buttons do.
             if (WhiteBoardHelper.id == WhiteBoardHelper.pagePath.Count + 1)
             {
                 string pathIsf1 = pathIsf + "\\" + WhiteBoardHelper.pageID + ".isf";//保证齐全
@@ -129,8 +130,17 @@ namespace CamShow
                 WhiteBoardHelper.SavePicture(pathPic1, GlobalHelper._mw.IC_Board);
                 WhiteBoardHelper.pageID++;
             }
-            //打开当前页面
-            WhiteBoardHelper.CurrentPage(GlobalHelper._mw.IC_Board, pathIsf, pathPic);
+            else if (WhiteBoardHelper.inkCount != GlobalHelper._mw.IC_Board.InkMarks.Count)
+            {
+                WhiteBoardHelper.SaveIsf(WhiteBoardHelper.nowPagePath, GlobalHelper._mw.IC_Board);
+                WhiteBoardHelper.SavePicture(WhiteBoardHelper.nowPicturePath, GlobalHelper._mw.IC_Board);
+            }
+            //打开当前页面，页码按钮随之
+            if (WhiteBoardHelper.CurrentPage(GlobalHelper._mw.IC_Board, pathIsf, pathPic))
+            {
+                btn_upPage.IsEnabled = FirstPageButton.IsEnabled = WhiteBoardHelper.id > 1;
+                btn_downPage.IsEnabled = btn_lastPage.IsEnabled = WhiteBoardHelper.id < WhiteBoardHelper.pagePath.Count;
+            }
         }
 
         //上一页
@@ -340,6 +350,7 @@ namespace CamShow
                 string pathPic1 = pathPic + "\\" + WhiteBoardHelper.pageID + ".jpg";//保证齐全
                 WhiteBoardHelper.SaveIsf(pathIsf1, GlobalHelper._mw.IC_Board);
                 WhiteBoardHelper.SavePicture(pathPic1, GlobalHelper._mw.IC_Board);
+                WhiteBoardHelper.pageID++;
                 // The else branch compares against the stroke count stored here to decide whether
                 // to save again.
                 WhiteBoardHelper.inkCount = GlobalHelper._mw.IC_Board.InkMarks.Count;
