@@ -237,11 +237,14 @@ namespace CamShow
         {
             System.Globalization.CultureInfo currentCultureInfo = System.Globalization.CultureInfo.CurrentCulture;
             ResourceDictionary dic = null;
+            ResourceDictionary language = null;
             try
             {
               
-                // The zh-cn dictionary is the only one loaded, through a relative component URI.
+                // The zh-cn dictionary is loaded first, through a relative component URI; the
+                // chosen language (Common.CurrentLanguageFile) is merged after it, so its texts stand.
                 dic = Application.LoadComponent(new Uri("LanguagePackage" + "\\" + "galvalix-zh-cn.xaml", UriKind.Relative)) as ResourceDictionary;
+                language = Application.LoadComponent(new Uri("LanguagePackage" + "\\" + Common.CurrentLanguageFile, UriKind.Relative)) as ResourceDictionary;
                 
             }
             catch (Exception ex)
@@ -257,6 +260,10 @@ namespace CamShow
             {
                
                 Application.Current.Resources.MergedDictionaries.Add(dic);
+            }
+            if (language != null)
+            {
+                Application.Current.Resources.MergedDictionaries.Add(language);
             }
         }
 

@@ -1,7 +1,9 @@
 // Stand-in for the PowerPoint interop assembly, which no package registry serves. PowerPoint is a
 // host program and is not rebuilt: these are plain types with only the members CamShow's
-// PPTManager calls, so the program builds. Nothing implements them, so casting the COM object to
-// Application fails and the program shows its own "install Office" tip.
+// PPTManager calls, so the program builds. Without PowerPoint, uc_PPT.JudgePPT finds none and the
+// program shows its own "install Office" tip. With PowerPoint present (the Office 2010 or 2013
+// keys JudgePPT reads), nothing implements these types, so casting the COM object to Application
+// fails and the program shows its tip asking to close other PPTs.
 using System.Collections;
 using Microsoft.Office.Core;
 
