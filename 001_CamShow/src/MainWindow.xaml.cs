@@ -244,14 +244,21 @@ namespace CamShow
             UseTool(false);
         }
 
+        /// <summary>
+        /// Checked 是路由事件，弹出框里的选项也会经过按钮，只处理按钮自己的
+        /// </summary>
         private void PenButton_Checked(object sender, RoutedEventArgs e)
         {
+            if (!(e.OriginalSource is CustomButtons.MButton))
+                return;
             GlobalHelper.MainViewModel.UsePen();
             UseTool(true);
         }
 
         private void EraserButton_Checked(object sender, RoutedEventArgs e)
         {
+            if (!(e.OriginalSource is CustomButtons.MButton))
+                return;
             GlobalHelper.MainViewModel.UseEraser();
             UseTool(true);
         }

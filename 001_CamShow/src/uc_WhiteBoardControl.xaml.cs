@@ -135,11 +135,12 @@ namespace CamShow
                 WhiteBoardHelper.SaveIsf(WhiteBoardHelper.nowPagePath, GlobalHelper._mw.IC_Board);
                 WhiteBoardHelper.SavePicture(WhiteBoardHelper.nowPicturePath, GlobalHelper._mw.IC_Board);
             }
-            //打开当前页面，页码按钮随之
+            //打开当前页面，页码按钮随之；选中项随后清空，再选同一页也是一次改变
             if (WhiteBoardHelper.CurrentPage(GlobalHelper._mw.IC_Board, pathIsf, pathPic))
             {
                 btn_upPage.IsEnabled = FirstPageButton.IsEnabled = WhiteBoardHelper.id > 1;
                 btn_downPage.IsEnabled = btn_lastPage.IsEnabled = WhiteBoardHelper.id < WhiteBoardHelper.pagePath.Count;
+                Dispatcher.BeginInvoke(new Action(() => List_SubCamera.SelectedIndex = -1));
             }
         }
 

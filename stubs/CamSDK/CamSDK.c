@@ -5,10 +5,14 @@
  * with their formats, resolutions, names, VID and PID, so that the library's own code can run.
  * It always refuses the licence: starting the SDK, opening a camera and every call that needs
  * an authorized camera answer SDK_Result_LackAuthorized, and no frame is ever delivered.
- * Built by the test project with the machine's gcc (libCamSDK.so).
+ * Built by the test project with the machine's gcc (libCamSDK.so). CamShow.exe needs CamSDK.dll
+ * beside it; MinGW-w64's 64-bit gcc builds it there, the command is in the README.
  */
 #include <stdlib.h>
 #include <string.h>
+#ifdef _WIN32
+#include <objbase.h>
+#endif
 
 #define SDK_SUCCESS 0
 #define SDK_LACK_AUTHORIZED 1
@@ -79,11 +83,16 @@ int GetDeviceVideoFormatCount(int index, int *count)
     return SDK_SUCCESS;
 }
 
-/* The caller's marshaller frees a returned string, so it is a fresh copy. */
+/* The caller's marshaller frees a returned string, so it is a fresh copy (CoTaskMemFree on Windows). */
 char *GetDeviceVideoFormatName(int index, int format)
 {
     if (!valid(index) || format < 0 || format >= FORMAT_COUNT) return NULL;
+#ifdef _WIN32
+    const char *name = devices[index].formats[format];
+    return strcpy(CoTaskMemAlloc(strlen(name) + 1), name);
+#else
     return strdup(devices[index].formats[format]);
+#endif
 }
 
 int GetDeviceResolutionCount(int index, int format, int *count)
