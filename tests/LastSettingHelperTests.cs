@@ -17,6 +17,7 @@ namespace CamShow.Tests
             LastSettingHelper.WriteValue("ShowTip", true);
             LastSettingHelper.WriteValue("Day", DayOfWeek.Friday);
             LastSettingHelper.WriteValue("WaterMaskUpper", @"Resources\logo.png");
+            LastSettingHelper.WriteValue("WaterMaskUpper", null);
             LastSettingHelper.UnloadLastSetting();
 
             LastSettingHelper.LastSettings.Clear();

@@ -109,14 +109,14 @@ namespace LastSettingMananger
         /// <param name="value">property value</param>
         public static void WriteValue(string key, object value)
         {
-            // A null value is ignored for a new key, but for an existing key it reaches
-            // value.ToString() below and throws.
+            // A null value is ignored, so a new key is not added and an existing key keeps its
+            // value.
             if (!LastSettings.ContainsKey(key) && value != null)
             {
                 LastSettings.Add(key, value.ToString());
                 return;
             }
-            if (LastSettings.ContainsKey(key))
+            if (LastSettings.ContainsKey(key) && value != null)
             {
                 // Remove then Add replaces the stored text, so each key keeps only the latest
                 // value.
