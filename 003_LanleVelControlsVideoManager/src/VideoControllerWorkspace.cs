@@ -434,9 +434,9 @@ namespace LanleVel.Controls.VideoManager
             {
                 isEnd = true;
                 current = new Size(width, height);
-                // Bitmap, rectangle and buffer are rebuilt only when the frame size differs from
-                // the previous frame. While the size stays the same, every frame reuses the same
-                // WriteableBitmap and the same data array.
+                // Bitmap, rectangle and buffer size are rebuilt only when the frame size differs
+                // from the previous frame. While the size stays the same, every frame reuses the
+                // same WriteableBitmap.
                 if (!Size.Equals(current, last))
                 {
                     last = current;
@@ -468,7 +468,12 @@ namespace LanleVel.Controls.VideoManager
                 }
                 // Copies data.Length bytes, the size given with the frame that last changed the
                 // dimensions. While the dimensions stay the same, this matches each frame's size.
+                // Each frame gets its own array, and the queued write keeps this frame's rectangle
+                // and array, so it never reads a later frame or a later size.
+                data = new byte[data.Length];
                 Marshal.Copy(src, data, 0, data.Length);
+                Int32Rect frameRect = rect;
+                byte[] frameData = data;
                 GC.Collect();
                 if (System.Windows.Application.Current != null)
                 {
@@ -479,8 +484,8 @@ namespace LanleVel.Controls.VideoManager
                         // with no row padding. For 1920x1080 the stride is 5760 and one frame is
                         // 5760 * 1080 = 6,220,800 bytes. A buffer shorter than stride * height
                         // makes WritePixels throw.
-                        wri.WritePixels(rect, data, width * 3, 0);
-                        System.Console.WriteLine(data);
+                        wri.WritePixels(frameRect, frameData, width * 3, 0);
+                        System.Console.WriteLine(frameData);
                         isEnd = false;
                     }));
                 }
@@ -709,11 +714,11 @@ namespace LanleVel.Controls.VideoManager
         /// </summary>
         public void StopDeputy()
         {
-            // Closes the current deputy device, which can differ from the DeputyModel last given
-            // to StartDeputy.
-            if (CurrentDeputyDevice != null)
+            // Closes the deputy last opened or switched to (DeputyModel), which can differ from
+            // CurrentDeputyDevice.
+            if (DeputyModel != null)
             {
-                CamSDKHelper.CloseCamera(CurrentDeputyDevice.Key);
+                CamSDKHelper.CloseCamera(DeputyModel.Key);
 
                 IsStartDeputy = false;
             }
@@ -1270,7 +1275,8 @@ namespace LanleVel.Controls.VideoManager
         public int Dispose()
         {
             // Not IDisposable. Callers must call this themselves and receive the SDK's return
-            // code.
+            // code. A key device opened by BeepInitialization is closed first.
+            if (BackKeyRecept != null) BeepAntiInitialization();
             return CaptureHelper.UninitializedSDK();
         }
 
@@ -1680,7 +1686,8 @@ namespace LanleVel.Controls.VideoManager
             // the SDK holds it.
             BackKeyRecept = BeepSet;
             int nErr = CamSDKHelper.KeyRegCallBackKeyRecept(BackKeyRecept);
-            if (nErr != 0) return false;
+            // A failed registration closes the key device it opened.
+            if (nErr != 0) { BeepAntiInitialization(); return false; }
             // The state is only stored here; it reaches the LED the next time the key callback
             // fires.
             SetLight(lightState);

@@ -62,9 +62,12 @@ namespace LanleVel.Controls.VideoManager.SDK
         public static int UninitializedSDK()
         {
 
-            // If the driver was never started, this returns 0 without calling it.
+            // If the driver was never started, or was already disposed, this returns 0 without
+            // calling it. isUninitialized stays false, because InitializeDeviceCollection starts
+            // the driver again right after.
             if (isInitialized)
             {
+                isInitialized = false;
                 isUninitialized = false;
                 // Both cameras are forgotten so that the next Set call does not close a device on
                 // the disposed driver.
@@ -243,7 +246,7 @@ namespace LanleVel.Controls.VideoManager.SDK
         {
             if (format != null)
             {
-                HandleError((ErrorCode)CamSDKHelper.SetDeviceVideoFormat(format.Device.Key, 1));
+                HandleError((ErrorCode)CamSDKHelper.SetDeviceVideoFormat(format.Device.Key, format.Key));
             }
         }
         public static void SetCurrentResolution(ResolutionModel resolution)
