@@ -21,7 +21,8 @@ namespace CamShow.Tests
             LastSettingHelper.UnloadLastSetting();
 
             LastSettingHelper.LastSettings.Clear();
-            LastSettingHelper.LoadLastSetting(LastSettingHelper.LASTSETTING_PATH);
+            // Read back from the program's folder, as App does at start.
+            LastSettingHelper.LoadLastSetting(AppDomain.CurrentDomain.BaseDirectory + "lastsetting.xml");
 
             Assert.Equal(2, LastSettingHelper.ReadValue<int>("CURSECLECT"));
             Assert.Equal(100.5, LastSettingHelper.ReadValue<double>("BIGWIDTH"));

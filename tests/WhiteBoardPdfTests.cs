@@ -37,8 +37,8 @@ namespace CamShow.Tests
             Assert.Single(images);
             double width = double.Parse(images[0].Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture);
             double height = double.Parse(images[0].Groups[2].Value, System.Globalization.CultureInfo.InvariantCulture);
-            // 1200 x 1600 fits A4 less 25 pt by its width: 570 x 760.
-            Assert.Equal(PageSize.A4.Width - 25, width, 1);
+            // 1200 x 1600 fits A4 less both 25 pt margins by its width: 545 x 727.
+            Assert.Equal(PageSize.A4.Width - 50, width, 1);
             Assert.Equal(1200.0 / 1600.0, width / height, 3);
             reader.Close();
             Directory.Delete(dir, true);

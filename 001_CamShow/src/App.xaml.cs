@@ -66,9 +66,10 @@ namespace CamShow
 
             // This runs after CURSECLECT is written and before the process is ended.
             LastSettingHelper.UnloadLastSetting();
-            // Exit code 1 ends the process at once, so base.OnExit is never called and the Exit
-            // event is not raised.
-            System.Environment.Exit(1);
+            // base.OnExit raises the Exit event; the process then ends at once with the
+            // application's exit code.
+            base.OnExit(e);
+            System.Environment.Exit(e.ApplicationExitCode);
         }
 
         /// <summary>
@@ -107,10 +108,10 @@ namespace CamShow
             CfgHelper.Load();
             Common.CurrentLanguageFile = CfgHelper.StrLanguageXml;
 
-            // lastsetting.xml is resolved against the process working directory, which can differ
-            // from the folder of the executable.
-            String exePath = System.IO.Directory.GetCurrentDirectory();
-            LastSettingHelper.LoadLastSetting(exePath + "\\lastsetting.xml");
+            // lastsetting.xml lies in the folder of the executable, where UnloadLastSetting writes
+            // it back, whatever the working directory.
+            String exePath = AppDomain.CurrentDomain.BaseDirectory;
+            LastSettingHelper.LoadLastSetting(exePath + "lastsetting.xml");
 
             // This is the value OnExit writes back as 0, 1 or 2.
             UI_Const.UIType = LastSettingHelper.ReadValue<int>("CURSECLECT");
@@ -250,9 +251,8 @@ namespace CamShow
             catch (Exception ex)
             {
                 Schedule tip = new Schedule();
-                // The exception message is used as a resource key, and the indexer gives null when
-                // no such key exists.
-                tip.SetTipText(Application.Current.Resources[ex.Message] as string, 3);
+                // The dictionaries are missing, so the tip shows the exception message itself.
+                tip.SetTipText(ex.Message, 3);
                 tip.ShowDialog();
             }
             // When loading fails the application keeps running without the dictionary.

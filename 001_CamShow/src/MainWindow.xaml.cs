@@ -152,6 +152,7 @@ namespace CamShow
         /// </summary>
         private void IC_Board_StrokeCollected(object sender, InkCanvasStrokeCollectedEventArgs e)
         {
+            WhiteBoardHelper.inkCount = -1;
             CustomBrush brush = GlobalHelper.MainViewModel.Brush;
             StylusPointCollection points = e.Stroke.StylusPoints;
             Point first = points[0].ToPoint();
@@ -193,6 +194,14 @@ namespace CamShow
                 ? new DrawDotLine(shapePoints) : new Stroke(shapePoints);
             stroke.DrawingAttributes = e.Stroke.DrawingAttributes;
             IC_Board.InkMarks.Replace(e.Stroke, new StrokeCollection { stroke });
+        }
+
+        /// <summary>
+        /// 画过或擦过的白板页翻页时保存，笔画数不变也一样
+        /// </summary>
+        private void IC_Board_StrokeErased(object sender, RoutedEventArgs e)
+        {
+            WhiteBoardHelper.inkCount = -1;
         }
 
         /// <summary>

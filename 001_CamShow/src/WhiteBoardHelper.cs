@@ -161,9 +161,9 @@ namespace CamShow
         {
             try
             {
-                // Already on the last saved page, only the tip is shown. With no saved pages,
-                // nothing happens.
-                if (id == pagePath.Count)
+                // On the last saved page, or on the unsaved new page after it, only the tip is
+                // shown; the new page's ink is not written over a saved page.
+                if (id >= pagePath.Count)
                 {
                     Schedule inlay = new Schedule();
                     inlay.SetTipText(Application.Current.Resources["LastPage"] as string, 3);
@@ -211,8 +211,12 @@ namespace CamShow
             {
                 // id is recomputed from the shown path. Because judgeString is 1-based,
                 // pagePath[id] is the following page. On page 2 of 3, pagePath[2] loads and id
-                // becomes 3.
-                id = judgeString(nowPagePath, pagePath);
+                // becomes 3. On the unsaved new page the shown path still names the page it was
+                // added from, so id is kept and only the LastPage tip is shown.
+                if (id <= pagePath.Count)
+                {
+                    id = judgeString(nowPagePath, pagePath);
+                }
 
                 if (id < pagePath.Count)
                 {
@@ -533,7 +537,7 @@ namespace CamShow
                     {
                         MergePDF(doc, strPicturePath[i]);
                     }
-                    inlay.Hide();
+                    inlay.Close();
                     doc.Close();
                 }
                 return true;
@@ -558,18 +562,18 @@ namespace CamShow
             using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 Image img = Image.GetInstance(fs);
-                // An image is scaled only if it exceeds A4 (595 x 842 pt) less 25 pt in height or
-                // width. Smaller images keep their native size. ScaleToFit keeps the aspect ratio:
-                // a 1280 x 720 image fits to 570 wide, about 321 high.
-                if (img.Height > PageSize.A4.Height - 25)
+                // An image is scaled only if it exceeds A4 (595 x 842 pt) less the 25 pt margins on
+                // both sides in height or width. Smaller images keep their native size. ScaleToFit
+                // keeps the aspect ratio: a 1280 x 720 image fits to 545 wide, about 307 high.
+                if (img.Height > PageSize.A4.Height - 50)
                 {
-                    img.ScaleToFit(PageSize.A4.Width - 25, PageSize.A4.Height - 25);
+                    img.ScaleToFit(PageSize.A4.Width - 50, PageSize.A4.Height - 50);
                 }
-                else if (img.Width > PageSize.A4.Width - 25)
+                else if (img.Width > PageSize.A4.Width - 50)
                 {
-                    img.ScaleToFit(PageSize.A4.Width - 25, PageSize.A4.Height - 25);
+                    img.ScaleToFit(PageSize.A4.Width - 50, PageSize.A4.Height - 50);
                 }
-                img.Alignment = Element.ALIGN_MIDDLE;
+                img.Alignment = Image.MIDDLE_ALIGN;
                 doc.Add(img);
             }
         }
@@ -711,8 +715,9 @@ namespace CamShow
         public static int pageID = 0;
         /// <summary>
         /// inkCount is the stroke count recorded when a page was loaded or cleared. The navigation
-        /// methods write a page back only if the current count differs from it, so an edit that
-        /// leaves the count equal is not written back.
+        /// methods write a page back only if the current count differs from it. Drawing or erasing
+        /// on the board sets it to -1 (MainWindow), so an edit that leaves the count equal is
+        /// written back too.
         /// </summary>
         public static double inkCount = 0;
         /// <summary>

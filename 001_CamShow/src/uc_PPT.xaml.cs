@@ -90,6 +90,9 @@ namespace CamShow
             Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine;
             Microsoft.Win32.RegistryKey subKey = key.OpenSubKey(@"SOFTWARE\Microsoft\Office\14.0\");
             Microsoft.Win32.RegistryKey Office2016 = key.OpenSubKey(@"SOFTWARE\Microsoft\Office\15.0\");
+            // The keys are only tested for presence, so they are closed at once.
+            subKey?.Close();
+            Office2016?.Close();
             if (microsoftExcel != null)
             {
                 if (subKey != null || Office2016 != null)
@@ -294,10 +297,10 @@ namespace CamShow
                     if (GlobalHelper._mPPT.Grid_First.Visibility == Visibility.Visible)
                     {
                         Timer_First.Stop();
+                        // A fresh timer for each notice, so the stopped one and its Tick handler
+                        // are dropped and handlers do not pile up.
+                        Timer_First = new DispatcherTimer();
                         Timer_First.Interval = TimeSpan.FromMilliseconds(1000);
-                        // A new Tick handler is added on every call, so handlers pile up on the
-                        // shared timer. Each one only collapses the notice and stops the timer, so
-                        // the repeats have no extra effect.
                         Timer_First.Tick += (d, e) =>
                         {
                             GlobalHelper._mPPT.Grid_First.Visibility = Visibility.Collapsed;
@@ -396,6 +399,7 @@ namespace CamShow
                         if (GlobalHelper._mPPT.Grid_Last.Visibility == Visibility.Visible)
                         {
                             Timer_Last.Stop();
+                            Timer_Last = new DispatcherTimer();
                             Timer_Last.Interval = TimeSpan.FromMilliseconds(1000);
                             Timer_Last.Tick += (d, e) =>
                             {
@@ -613,9 +617,6 @@ namespace CamShow
             if (dlg.ShowDialog().GetValueOrDefault())
             {
                 
-                // The index is reset as soon as a file is picked, before the duplicate check, so
-                // returning on the same file still leaves the index at 1.
-                PPT_Index = 1;
                 if (dlg.FileName != null)
                 {
                     // Reopening the file that is already shown only shows a notice. The current
@@ -683,6 +684,9 @@ namespace CamShow
                         ShowName = GlobalHelper._mw.Btn_Menu_First.Content.ToString();
 
                         PPTImageName = PPTName;
+                        // The index goes back to 1 only here, where the old deck is dropped; the
+                        // same file or a failed check above leaves the shown page and its index.
+                        PPT_Index = 1;
                         // Old page images and ink are removed before the conversion, so a shorter
                         // deck cannot show stale pages from the previous file.
                         DeletePPTImage();//删除原有的PPT图片
@@ -704,6 +708,12 @@ namespace CamShow
                             sc1.SetTipText(Application.Current.Resources["ContainPPT"] as string, ScheduleFlag.information);
                             sc1.ShowDialog();
                             GlobalHelper._mw.Btn_Menu_First.Content = Application.Current.Resources["PPTPath"] as string;
+                            // The old pages are deleted, so no deck is open any more and paging
+                            // stays off until one is.
+                            PPTName = "";
+                            ImagePath = null;
+                            GlobalHelper._ucPPTControl.Btn_First.IsEnabled = GlobalHelper._ucPPTControl.Btn_Front.IsEnabled = false;
+                            GlobalHelper._ucPPTControl.Btn_Last.IsEnabled = GlobalHelper._ucPPTControl.Btn_Next.IsEnabled = false;
 
                             return;
                         }

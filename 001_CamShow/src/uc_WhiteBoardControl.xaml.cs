@@ -120,8 +120,8 @@ namespace CamShow
             string pathPic = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\CamShow\picture\";
             // An id one past the saved count means the current page is new and unsaved. It is
             // written as pageID.isf and pageID.jpg before switching, and pageID then advances so
-            // the next new page does not reuse these names. A saved page is written back when its
-            // stroke count changed, as the page buttons do.
+            // the next new page does not reuse these names. A saved page is written back when it
+            // was drawn on or erased, as the page buttons do.
             if (WhiteBoardHelper.id == WhiteBoardHelper.pagePath.Count + 1)
             {
                 string pathIsf1 = pathIsf + "\\" + WhiteBoardHelper.pageID + ".isf";//保证齐全
@@ -360,8 +360,8 @@ namespace CamShow
             }
             else //编辑的是已保存的页面，判断笔画数是否更改
             {
-                // Only a change in stroke count causes a save. Edits that keep the count the same
-                // are not written before export.
+                // A change in stroke count, or any drawing or erasing (inkCount -1), causes a
+                // save.
                 if (WhiteBoardHelper.inkCount != GlobalHelper._mw.IC_Board.InkMarks.Count)
                 {
                     WhiteBoardHelper.SaveIsf(WhiteBoardHelper.nowPagePath, GlobalHelper._mw.IC_Board);

@@ -18,9 +18,9 @@ namespace LastSettingMananger
         #endregion CONSTANTS
 
         /// <summary>
-        /// Path of the last settings file in the current working directory
+        /// Path of the last settings file in the executable's folder
         /// </summary>
-        public static readonly string LASTSETTING_PATH = Directory.GetCurrentDirectory() + @"\lastsetting.xml";
+        public static readonly string LASTSETTING_PATH = AppDomain.CurrentDomain.BaseDirectory + "lastsetting.xml";
         public static IDictionary<string, string> LastSettings { get; set; }
 
         #region CTOR .cctor

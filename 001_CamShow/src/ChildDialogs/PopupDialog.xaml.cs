@@ -20,6 +20,10 @@ namespace CamShow.ChildDialogs
         /// over a popup, which pauses the auto-close countdown.
         /// </summary>
         private static bool showCancel;
+        /// <summary>
+        /// The countdown of the latest opening; an earlier one that completes closes nothing.
+        /// </summary>
+        private BackgroundWorker worker;
         public PopupDialog()
         {
             InitializeComponent();
@@ -43,6 +47,7 @@ namespace CamShow.ChildDialogs
         {
             showCancel = false;
             BackgroundWorker bg = new BackgroundWorker();
+            worker = bg;
             bg.DoWork += new DoWorkEventHandler(worker_DoWork);
             bg.RunWorkerCompleted += new RunWorkerCompletedEventHandler(worker_RunWorkerCompleted);
             bg.RunWorkerAsync();
@@ -54,6 +59,7 @@ namespace CamShow.ChildDialogs
         /// </summary>
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (sender != worker) return;
             if (GlobalHelper._mw.btn_Desktop.IsChecked == true)
             {
                 this.IsOpen = false; ;

@@ -185,7 +185,7 @@ namespace CamShow.Consts
 
         public static double SMALLWIDTH = 88;
 
-        public static double SMALLHEIGHT = 150;
+        public static double SMALLHEIGHT = 106;
         #endregion
 
         #region 水印LOGO

@@ -41,12 +41,13 @@ namespace CamShow.CustomButtons
         /// 垂直位置
         /// </summary>
         public static readonly DependencyProperty CornerVerticalAlignmentProperty =
-            DependencyProperty.Register("CornerVerticalAlignment", typeof(CornerAlignment), typeof(MCButton), new FrameworkPropertyMetadata(CornerAlignment.BottomRight));
+            DependencyProperty.Register("CornerVerticalAlignment", typeof(CornerAlignment), typeof(MCButton), new FrameworkPropertyMetadata(CornerAlignment.BottomRight,
+                (d, e) => ((MCButton)d).UpdateCornerAlignment((CornerAlignment)e.NewValue)));
         public CornerAlignment CornerVerticalAlignment
         {
             get { return (CornerAlignment)GetValue(CornerVerticalAlignmentProperty); }
-            // The corner flags are updated only when this CLR setter runs, before the value is
-            // stored.
+            // The corner flags are updated here and again by the property's change callback, so
+            // a value set from markup or a binding updates them too.
             set { UpdateCornerAlignment(value); SetValue(CornerVerticalAlignmentProperty, value); }
         }
 

@@ -719,6 +719,8 @@ namespace CamShow.ViewModels
 			CustomBrush brush = new CustomBrush();
 
 			brush.Alpha = Alpha;
+			// The field is read, because the getter would reset this brush's Alpha from it.
+			brush.SliderAlphaAlpha = sliderAlphaAlpha;
 			brush.ArrowLineChecked = ArrowLineChecked;
 			// This setter resets all four line-type flags and sets one. Flags copied before it are
 			// overwritten; flags copied after it keep this brush's values.
