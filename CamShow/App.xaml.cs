@@ -252,7 +252,7 @@ namespace CamShow
             {
                 Schedule tip = new Schedule();
                 // The dictionaries are missing, so the tip shows the exception message itself.
-                tip.SetTipText(ex.Message, 3);
+                tip.SetTipText(ex.Message, ScheduleFlag.information);
                 tip.ShowDialog();
             }
             // When loading fails the application keeps running without the dictionary.

@@ -93,7 +93,7 @@ namespace CamShow
             {
                 // Whatever the exception, the tip shows the InstallationOffice resource text.
                 Schedule tip = new Schedule();
-                tip.SetTipText(System.Windows.Application.Current.Resources["InstallationOffice"] as string, 3);
+                tip.SetTipText(System.Windows.Application.Current.Resources["InstallationOffice"] as string, ScheduleFlag.information);
                 tip.ShowDialog();
                 return false;
             }

@@ -143,7 +143,7 @@ namespace CamShow
                 else
                 {
                     Schedule inlay = new Schedule();
-                    inlay.SetTipText(Application.Current.Resources["FirstPage"] as string, 3);
+                    inlay.SetTipText(Application.Current.Resources["FirstPage"] as string, ScheduleFlag.information);
                     inlay.ShowDialog();
                 }
 
@@ -166,7 +166,7 @@ namespace CamShow
                 if (id >= pagePath.Count)
                 {
                     Schedule inlay = new Schedule();
-                    inlay.SetTipText(Application.Current.Resources["LastPage"] as string, 3);
+                    inlay.SetTipText(Application.Current.Resources["LastPage"] as string, ScheduleFlag.information);
                     inlay.ShowDialog();
                 }
                 else if (pagePath.Count != 0)
@@ -250,7 +250,7 @@ namespace CamShow
                 else
                 {
                     Schedule inlay = new Schedule();
-                    inlay.SetTipText(Application.Current.Resources["LastPage"] as string, 3);
+                    inlay.SetTipText(Application.Current.Resources["LastPage"] as string, ScheduleFlag.information);
                     inlay.ShowDialog();
 
                 }
@@ -329,7 +329,7 @@ namespace CamShow
                 else
                 {
                     Schedule inlay = new Schedule();
-                    inlay.SetTipText(Application.Current.Resources["FirstPage"] as string, 3);
+                    inlay.SetTipText(Application.Current.Resources["FirstPage"] as string, ScheduleFlag.information);
                     inlay.ShowDialog();
                 }
 
@@ -445,7 +445,7 @@ namespace CamShow
                     if (pagePath.Count == 0)
                     {
                         Schedule inlay = new Schedule();
-                        inlay.SetTipText(Application.Current.Resources["OnePageRequired"] as string, 3);
+                        inlay.SetTipText(Application.Current.Resources["OnePageRequired"] as string, ScheduleFlag.information);
                         inlay.ShowDialog();
                         return false;
                     }
@@ -471,7 +471,7 @@ namespace CamShow
                     if (id == 0)
                     {
                         Schedule inlay = new Schedule();
-                        inlay.SetTipText(Application.Current.Resources["OnePageRequired"] as string, 3);
+                        inlay.SetTipText(Application.Current.Resources["OnePageRequired"] as string, ScheduleFlag.information);
                         inlay.ShowDialog();
                         return false;
                     }
@@ -498,7 +498,7 @@ namespace CamShow
                 else if (id == 1 && pagePath.Count == 0)
                 {
                     Schedule inlay = new Schedule();
-                    inlay.SetTipText(Application.Current.Resources["OnePageRequired"] as string, 3);
+                    inlay.SetTipText(Application.Current.Resources["OnePageRequired"] as string, ScheduleFlag.information);
                     inlay.ShowDialog();
 
                     return false;
@@ -528,7 +528,7 @@ namespace CamShow
                 {
                     PdfWriter.GetInstance(doc, fs);
                     Schedule inlay = new Schedule();
-                    inlay.SetTipText(Application.Current.Resources["PDFMerge"] as string, 0);
+                    inlay.SetTipText(Application.Current.Resources["PDFMerge"] as string, ScheduleFlag.loading);
                     inlay.Show();
                     doc.Open();
                     // Images are added in list order, one element each. Paths with no file are
@@ -545,7 +545,7 @@ namespace CamShow
             else
             {
                 Schedule inlay = new Schedule();
-                inlay.SetTipText(Application.Current.Resources["PathTip"] as string, 3);
+                inlay.SetTipText(Application.Current.Resources["PathTip"] as string, ScheduleFlag.information);
                 inlay.ShowDialog();
                 return false;
             }

@@ -129,7 +129,7 @@ namespace CamShow
             if (GlobalHelper.VideoControl.ResolutionCollection.Count < 2)
             {
                 Schedule schedule = new Schedule();
-                schedule.SetTipText(System.Windows.Application.Current.Resources["DeviceResolution"] as string, 3);
+                schedule.SetTipText(System.Windows.Application.Current.Resources["DeviceResolution"] as string, ScheduleFlag.information);
                 schedule.ShowDialog();
                 Pop_Distinct.IsOpen = false;
                 Lab_Distinct.BorderThickness = new Thickness(0);
