@@ -38,7 +38,7 @@ namespace CamShow
         /// <summary>
         /// 保证当前应用程序唯一登陆
         /// </summary>
-        private Mutex mutex0;
+        private Mutex mutex;
 
         /// <summary>
         /// 退出提醒
@@ -272,8 +272,8 @@ namespace CamShow
         /// </summary>
         public void Dispose()
         {
-            if (mutex0 != null)
-                mutex0.Dispose();
+            if (mutex != null)
+                mutex.Dispose();
         }
     }
 }

@@ -15,23 +15,23 @@ namespace CamShow
 
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            BitmapImage BItmap = new BitmapImage(new Uri("pack://application:,,,/Resources/LeftButtom/bottom_Contrast_Selected.png", UriKind.RelativeOrAbsolute));
+            BitmapImage bitmap = new BitmapImage(new Uri("pack://application:,,,/Resources/LeftButtom/bottom_Contrast_Selected.png", UriKind.RelativeOrAbsolute));
             // Null converts to 0 and gives the normal image; a non-numeric string throws.
             int type = System.Convert.ToInt32(value);
             if (type == 0)
             {
-                BItmap = new BitmapImage(new Uri("pack://application:,,,/Resources/LeftButtom/bottom_Contrast_Normal.png", UriKind.RelativeOrAbsolute));
+                bitmap = new BitmapImage(new Uri("pack://application:,,,/Resources/LeftButtom/bottom_Contrast_Normal.png", UriKind.RelativeOrAbsolute));
             }
             else if (type == 1)
             {
-                BItmap = new BitmapImage(new Uri("pack://application:,,,/Resources/LeftButtom/bottom_Contrast_Mouse.png", UriKind.RelativeOrAbsolute));
+                bitmap = new BitmapImage(new Uri("pack://application:,,,/Resources/LeftButtom/bottom_Contrast_Mouse.png", UriKind.RelativeOrAbsolute));
             }
             else if(type==2)
             {
-                BItmap = new BitmapImage(new Uri("pack://application:,,,/Resources/LeftButtom/bottom_Contrast_Selected.png", UriKind.RelativeOrAbsolute));
+                bitmap = new BitmapImage(new Uri("pack://application:,,,/Resources/LeftButtom/bottom_Contrast_Selected.png", UriKind.RelativeOrAbsolute));
             }
             // Any number other than 0, 1 or 2 keeps the selected image set at the start.
-            return BItmap;
+            return bitmap;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)

@@ -19,11 +19,11 @@ namespace CamShow
     class PPTManager
     {
         /// <summary>
-        /// The field is static, so every instance shares it, and Last_PPTIndex1 reads and writes
+        /// The field is static, so every instance shares it, and LastPPTIndex reads and writes
         /// that same field.
         /// </summary>
         public static int Last_PPTIndex;
-        public int Last_PPTIndex1
+        public int LastPPTIndex
         {
             set
             {

@@ -80,7 +80,7 @@ namespace CamShow
         #endregion
 
         #region +首页
-        public static bool FistPage(PaintControls inkCanvas, string strPagePath, string strPicturePath)
+        public static bool FirstPage(PaintControls inkCanvas, string strPagePath, string strPicturePath)
         {
             try
             {
@@ -269,7 +269,7 @@ namespace CamShow
             {
                 if (id >= 2)
                 {
-                    // Same case as in FistPage: the new page is written and appended first. So
+                    // Same case as in FirstPage: the new page is written and appended first. So
                     // with 2 saved pages and id 3, it becomes page 3, and pagePath[1] (page 2) is
                     // shown.
                     if (id == pagePath.Count + 1)
@@ -592,7 +592,7 @@ namespace CamShow
         #endregion
 
         #region +方法：为当前isfPath保存当前图片到相应位置
-        public static bool SavePicture(string isfPath, PaintControls inkCanvas)
+        public static bool SavePicture(string imagePath, PaintControls inkCanvas)
         {
             //第一步：保存当前图片
             double renderingWidth = inkCanvas.ActualWidth;
@@ -611,7 +611,7 @@ namespace CamShow
             renderBitmap.Render(inkCanvas);
 
             //save
-            using (FileStream fs = new FileStream(isfPath, FileMode.Create, FileAccess.Write))   //最终储存的具体路径
+            using (FileStream fs = new FileStream(imagePath, FileMode.Create, FileAccess.Write))   //最终储存的具体路径
             {
                 // The image is always PNG-encoded, whatever extension the path carries.
                 BitmapEncoder encoder = new PngBitmapEncoder();
@@ -620,13 +620,13 @@ namespace CamShow
             }
             // The path is added only the first time. Later saves of the same page overwrite the
             // file without duplicating the list entry.
-            if (judgeString(isfPath, picturePath) > 0)
+            if (judgeString(imagePath, picturePath) > 0)
             {
                 return true;
             }
             else
             {
-                picturePath.Add(isfPath);
+                picturePath.Add(imagePath);
             }
             return true;
         }

@@ -53,7 +53,7 @@ namespace CamShow
         private byte[] bytes;
         private DispatcherTimer Timer_First = new DispatcherTimer();
         private DispatcherTimer Timer_Last = new DispatcherTimer();
-        private event System.EventHandler<EventArgs> cm;
+        private event System.EventHandler<EventArgs> fileNameChanged;
         /// <summary>
         /// 该幻灯片的总页数
         /// </summary>
@@ -69,7 +69,7 @@ namespace CamShow
         private PPTManager PPT = new PPTManager();
         private int _Index;
         /// <summary>
-        /// Slots are filled from index 1 up to LastPPT by DoSometing and slot 0 is never used, so
+        /// Slots are filled from index 1 up to LastPPT by LoadPageImages and slot 0 is never used, so
         /// the deck size is capped at 32766 pages.
         /// </summary>
         private BitmapImage[] bitmap_ppt = new BitmapImage[32767];
@@ -86,16 +86,16 @@ namespace CamShow
      
         public static bool JudgePPT()
         {
-            Type microsoftExcel = Type.GetTypeFromProgID("PowerPoint.Application");
+            Type powerPoint = Type.GetTypeFromProgID("PowerPoint.Application");
             Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine;
-            Microsoft.Win32.RegistryKey subKey = key.OpenSubKey(@"SOFTWARE\Microsoft\Office\14.0\");
-            Microsoft.Win32.RegistryKey Office2016 = key.OpenSubKey(@"SOFTWARE\Microsoft\Office\15.0\");
+            Microsoft.Win32.RegistryKey office2010 = key.OpenSubKey(@"SOFTWARE\Microsoft\Office\14.0\");
+            Microsoft.Win32.RegistryKey office2013 = key.OpenSubKey(@"SOFTWARE\Microsoft\Office\15.0\");
             // The keys are only tested for presence, so they are closed at once.
-            subKey?.Close();
-            Office2016?.Close();
-            if (microsoftExcel != null)
+            office2010?.Close();
+            office2013?.Close();
+            if (powerPoint != null)
             {
-                if (subKey != null || Office2016 != null)
+                if (office2010 != null || office2013 != null)
                 {
                     return true;
                 }
@@ -116,13 +116,13 @@ namespace CamShow
 
         #region FileNameChanged事件
         /// <summary>
-        /// The add and remove accessors go straight to the private cm event, which
+        /// The add and remove accessors go straight to the private fileNameChanged event, which
         /// thetTextBox_TextChanged raises with EventArgs.Empty.
         /// </summary>
         public event EventHandler<EventArgs> FileNameChanged
         {
-            add { this.cm += value; }
-            remove { this.cm -= value; }
+            add { this.fileNameChanged += value; }
+            remove { this.fileNameChanged -= value; }
         }
         #endregion
 
@@ -209,7 +209,7 @@ namespace CamShow
         private void thetTextBox_TextChanged(object sender, TextChangedEventArgs e)
         {
             e.Handled = true;
-            EventHandler<EventArgs> handler = this.cm;
+            EventHandler<EventArgs> handler = this.fileNameChanged;
             if (handler != null)
             {
                 handler(this, EventArgs.Empty);
@@ -724,9 +724,9 @@ namespace CamShow
                             {
                                 Directory.CreateDirectory(imgPath);
                             }
-                            // LastPPT must be set before DoSometing starts, because the worker
+                            // LastPPT must be set before LoadPageImages starts, because the worker
                             // loops up to it.
-                            LastPPT = PPT.Last_PPTIndex1;
+                            LastPPT = PPT.LastPPTIndex;
                             ImagePath = imgPath + String.Format("page{0}.png", PPT_Index.ToString());
                             binReader = new BinaryReader(File.Open(ImagePath, FileMode.Open));
                             fileInfo = new FileInfo(ImagePath);
@@ -742,7 +742,7 @@ namespace CamShow
                                 // The worker thread decodes every page into bit_ppt while the UI
                                 // continues. The List is not synchronized, and bit_ppt.Clear runs
                                 // on the UI thread when the next file is opened.
-                                ThreadStart threadStart = new ThreadStart(DoSometing);
+                                ThreadStart threadStart = new ThreadStart(LoadPageImages);
                                 Thread thread = new Thread(threadStart);
                                 thread.Start();
                                 GlobalHelper._ucPPTControl.Lab_Page.Content = PPt_Index + "/" + LastPPT;
@@ -796,7 +796,7 @@ namespace CamShow
             }
         }
 
-        private void DoSometing()
+        private void LoadPageImages()
         {
             // Pages are numbered 1 to LastPPT, matching the page{n}.png names. If any page file is
             // missing, File.Open throws on this thread.

@@ -91,7 +91,7 @@ namespace CamShow
             {
                 Directory.CreateDirectory(pathPic);//创建目录
             }
-            WhiteBoardHelper.FistPage(GlobalHelper._mw.IC_Board, pathIsf, pathPic);
+            WhiteBoardHelper.FirstPage(GlobalHelper._mw.IC_Board, pathIsf, pathPic);
             // pagePath holds saved pages only. With none saved, the unsaved current page is the
             // only one, so the total shown is Count + 1.
             if (WhiteBoardHelper.pagePath.Count == 0)

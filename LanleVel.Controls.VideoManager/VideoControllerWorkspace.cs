@@ -1211,10 +1211,10 @@ namespace LanleVel.Controls.VideoManager
 
             for (int j = 0; j < formatCount; j++)
             {
-                string fromateName = CamSDKHelper.GetDeviceVideoFormatName(CurrentDeputyDevice.Key, j);
+                string formatName = CamSDKHelper.GetDeviceVideoFormatName(CurrentDeputyDevice.Key, j);
                 // Entries are appended and neither collection is cleared first, so a second call
                 // lists everything twice.
-                DeputyFormatCollection.Add(new DeputyFormat() { FormatName = fromateName, FormatID = j });
+                DeputyFormatCollection.Add(new DeputyFormat() { FormatName = formatName, FormatID = j });
 
                 int resolutionCount = 0;
 

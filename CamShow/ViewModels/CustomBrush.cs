@@ -672,13 +672,13 @@ namespace CamShow.ViewModels
 		/// <summary>
 		/// 形状 三角形
 		/// </summary>
-		private bool isTrigle;
+		private bool isTriangle;
 		public bool IsTriangle
 		{
-			get { return isTrigle; }
+			get { return isTriangle; }
 			set
 			{
-				isTrigle = value;
+				isTriangle = value;
 				RaisePropertyChanged("IsTriangle");
 			}
 		}
