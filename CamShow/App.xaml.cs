@@ -236,7 +236,6 @@ namespace CamShow
 
         private void LoadLanguagePackage()
         {
-            System.Globalization.CultureInfo currentCultureInfo = System.Globalization.CultureInfo.CurrentCulture;
             ResourceDictionary dic = null;
             ResourceDictionary language = null;
             try

@@ -41,16 +41,14 @@ namespace CamShow
 
         private Point GetFirstPoint()
         {
-            StylusPoint stylus = new StylusPoint(double.MaxValue, double.MaxValue);
             // First and Last throw on an empty point collection.
-            stylus = this.StylusPoints.First();
+            StylusPoint stylus = this.StylusPoints.First();
             return stylus.ToPoint();
         }
 
         private Point GetLastPoint()
         {
-            StylusPoint stylus = new StylusPoint(0, 0);
-            stylus = this.StylusPoints.Last();
+            StylusPoint stylus = this.StylusPoints.Last();
             return stylus.ToPoint();
         }
 	}

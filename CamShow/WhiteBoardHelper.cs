@@ -506,7 +506,7 @@ namespace CamShow
                 //使页码编号实时改变
                 for (int i = 0; i < GlobalHelper.WhiteBoardControl.WhiteBoards.Count; i++)
                 {
-                    GlobalHelper.WhiteBoardControl.WhiteBoards[i].WhitePage = (i + 1) + "页".ToString();
+                    GlobalHelper.WhiteBoardControl.WhiteBoards[i].WhitePage = (i + 1) + "页";
                 }
             }
             catch (Exception exp)

@@ -180,9 +180,7 @@ namespace CamShow
             }
             else
             {
-                Point point;
-                point = new Point();
-                point = Mouse.GetPosition(grid_ShowPPT);
+                Point point = Mouse.GetPosition(grid_ShowPPT);
                 // A click on the left half goes back and a click on the right half goes forward. A
                 // click exactly on the centre line does not page.
                 if (point.X < (grid_ShowPPT.ActualWidth / 2))

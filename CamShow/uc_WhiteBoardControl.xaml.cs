@@ -382,8 +382,7 @@ namespace CamShow
                 int iswrap = System.Text.Encoding.Default.GetByteCount(strFilePath);
                 if (iswrap > 60)
                 {
-                    string tstrFilePath = strFilePath.Substring(0, Math.Min(50, strFilePath.Length)) + "...";
-                    OF.OpenFileLTxt.Text = tstrFilePath;
+                    OF.OpenFileLTxt.Text = strFilePath.Substring(0, Math.Min(50, strFilePath.Length)) + "...";
                 }
                 else
                 {

@@ -46,11 +46,10 @@ namespace CamShow.ChildDialogs
         private void UC_Opened(object sender , EventArgs e)
         {
             showCancel = false;
-            BackgroundWorker bg = new BackgroundWorker();
-            worker = bg;
-            bg.DoWork += new DoWorkEventHandler(worker_DoWork);
-            bg.RunWorkerCompleted += new RunWorkerCompletedEventHandler(worker_RunWorkerCompleted);
-            bg.RunWorkerAsync();
+            worker = new BackgroundWorker();
+            worker.DoWork += new DoWorkEventHandler(worker_DoWork);
+            worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(worker_RunWorkerCompleted);
+            worker.RunWorkerAsync();
         }
 
         /// <summary>

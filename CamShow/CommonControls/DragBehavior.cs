@@ -71,7 +71,6 @@ namespace CamShow.CommonControls
         private bool AreaDetectX(double x)
         {
             double Width = AssociatedObject.ActualWidth;
-            double Height = AssociatedObject.ActualHeight;
             // Touching the far edge counts as outside. With a canvas width of 500 and an element
             // width of 100, left must stay below 400.
             if (x < 0 || x + Width >= canvas.ActualWidth)
@@ -84,7 +83,6 @@ namespace CamShow.CommonControls
         //移出y轴此范围，返回 false
         private bool AreaDetectY(double y)
         {
-            double Width = AssociatedObject.ActualWidth;
             double Height = AssociatedObject.ActualHeight;
             if (y < 0 || y + Height >= canvas.ActualHeight)
             {

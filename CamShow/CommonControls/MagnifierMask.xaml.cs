@@ -46,10 +46,8 @@ namespace CamShow.CommonControls
             System.Windows.Point PointAbsolute = e.MouseDevice.GetPosition(RootLayout);
             //VisualBrush のサイズを拡大に伴って調整
             System.Windows.Rect ViewboxRelative = vb.Viewbox;
-            double EllipseRadiusX = 0d;
-            double EllipseRadiusY = 0d;
-            EllipseRadiusX = magnifierEllipse.ActualWidth / 2.0;
-            EllipseRadiusY = magnifierEllipse.ActualHeight / 2.0;
+            double EllipseRadiusX = magnifierEllipse.ActualWidth / 2.0;
+            double EllipseRadiusY = magnifierEllipse.ActualHeight / 2.0;
             // With the 150 ellipse and zoom 2, X = pointer.X - 75 + 37.5 = pointer.X - 37.5,
             // centring the source area on the pointer. Only the offset is set, so the 75x75
             // viewbox size from the XAML must stay ellipse size divided by zoom.

@@ -54,7 +54,6 @@ namespace CamShow.ViewModels
 				Color = (Color)args;
 			}, (arg) =>
 			{
-				var c = Color;
 				return true;
 			});
 
