@@ -56,7 +56,7 @@ namespace LanleVel.Controls.VideoManager
         /// <summary>
         /// 注册处理方法；
         /// </summary>
-        private DeviceChangedHandler Register;
+        private DeviceChangedHandler deviceChangedHandle;
 
         /// <summary>
         /// 分辨率改变事件；
@@ -401,10 +401,10 @@ namespace LanleVel.Controls.VideoManager
             // collector had reclaimed could no longer be called through it.
             mainHandle = new FrameReceivedHandler(OnFrameReceived);
             deputyHandle = new FrameReceivedHandler(OnDeputyFrameReceived);
-            Register = new DeviceChangedHandler(Registers);
+            deviceChangedHandle = new DeviceChangedHandler(Registers);
             // Registered in the constructor, so every device plug or unplug after construction
             // reaches Registers.
-            CamSDKHelper.RegisterDeviceChanged(Register);
+            CamSDKHelper.RegisterDeviceChanged(deviceChangedHandle);
         }
 
         #endregion
