@@ -40,8 +40,8 @@ namespace CamShow
         /// imgPath\page&lt;page&gt;.png.
         /// </summary>
         private static string[] Keyname;
-        private GridLength _GridLengthLastSetting = new GridLength(0);
-        private GridLength _GridLengthLastSetting1 = new GridLength(320);
+        private GridLength _GridLengthHidden = new GridLength(0);
+        private GridLength _GridLengthShown = new GridLength(320);
         private BinaryReader binReader;
         private FileInfo fileInfo;
         /// <summary>
@@ -163,11 +163,11 @@ namespace CamShow
             // width of 0 restores it to 320.
             if (grid_PPTPage.ColumnDefinitions[1].Width.Value != 0)
             {
-                grid_PPTPage.ColumnDefinitions[1].Width = _GridLengthLastSetting;
+                grid_PPTPage.ColumnDefinitions[1].Width = _GridLengthHidden;
             }
             else
             {
-                grid_PPTPage.ColumnDefinitions[1].Width = _GridLengthLastSetting1;
+                grid_PPTPage.ColumnDefinitions[1].Width = _GridLengthShown;
             }
         }
 

@@ -19,8 +19,8 @@ namespace CamShow
         /// <summary>
         /// This is the scale step per click, added by zoom in and subtracted by zoom out.
         /// </summary>
-        private double scaleX = 0.02;
-        private double scaleY = 0.02;
+        private double zoomInStep = 0.02;
+        private double zoomOutStep = 0.02;
         /// <summary>
         /// This is static, so it is shared by every instance. Its Rotate mirrors the current angle.
         /// </summary>
@@ -233,12 +233,12 @@ namespace CamShow
 
         private void Btn_Zoom_Click(object sender, RoutedEventArgs e)
         {
-            GlobalHelper._mpv.TransformController.Scale += scaleX;
+            GlobalHelper._mpv.TransformController.Scale += zoomInStep;
         }
 
         private void Btn_Shrink_Click(object sender, RoutedEventArgs e)
         {
-            GlobalHelper._mpv.TransformController.Scale -= scaleY;
+            GlobalHelper._mpv.TransformController.Scale -= zoomOutStep;
         }
 
         /// <summary>
